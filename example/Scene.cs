@@ -237,6 +237,7 @@ public class Scene
 	{
 		obj_EdgeLeftRight p = Add<obj_EdgeLeftRight> (Make (name, game.gRoot, x, 350));
 		p.gameCTL = game;
+		p.isTeleportEnable = true;
 		Box (p.gameObject, 60, 160);
 		return p;
 	}

@@ -67,6 +67,8 @@ public class ctl_Game : MonoBehaviour
 
 	public bool fIsRightBtnPress = false;
 	public bool fIsLeftBtnPress = false;
+	private bool fIsRightKeyDown = false;
+	private bool fIsLeftKeyDown = false;
 
 	public List<GameObject> enemyObjectList = new List<GameObject>();
 	public Transform playerSprite;
@@ -153,6 +155,12 @@ public class ctl_Game : MonoBehaviour
 	void Update ()
 	{
 		checkBackKey ();
+		// A key-down lasts one frame, so it is kept here for the next physics step. None runs while
+		// paused, so keys pressed then are not kept.
+		if (Time.timeScale > 0) {
+			fIsRightKeyDown |= Input.GetKeyDown (KeyCode.RightArrow);
+			fIsLeftKeyDown |= Input.GetKeyDown (KeyCode.LeftArrow);
+		}
 
 		if (fIsGameStart) {
 			CURRENT_ENEMY_COUNTDOWN += Time.deltaTime;
@@ -207,7 +215,7 @@ public class ctl_Game : MonoBehaviour
 		if (fIsGameStart) {
 			// A press sets the sideways speed outright and adds an upward kick. The x scale is
 			// flipped to face the move. POID_SUNNY keeps its doubled size to match setPlayerInfo.
-			if (fIsRightBtnPress || Input.GetKeyDown (KeyCode.RightArrow)) {
+			if (fIsRightBtnPress || fIsRightKeyDown) {
 				fIsJumpStart = true;
 				playerObjectRigidbody.velocity = Vector3.right * gPlayer.speedLeftRight / 10f;
 				playerObjectRigidbody.AddForce (Vector3.up * gPlayer.speedUp * forceTest);
@@ -219,7 +227,7 @@ public class ctl_Game : MonoBehaviour
 				} else {
 					playerSprite.localScale = rightVector;
 				}
-			} else if (fIsLeftBtnPress || Input.GetKeyDown (KeyCode.LeftArrow)) {
+			} else if (fIsLeftBtnPress || fIsLeftKeyDown) {
 				fIsJumpStart = true;
 				playerObjectRigidbody.velocity = Vector3.left * gPlayer.speedLeftRight / 10f;
 				playerObjectRigidbody.AddForce (Vector3.up * gPlayer.speedUp * forceTest);
@@ -236,6 +244,7 @@ public class ctl_Game : MonoBehaviour
 				playerObjectRigidbody.AddForce (Vector3.down * gPlayer.speedDown * 0.1f * forceTest);
 			}
 		}
+		fIsRightKeyDown = fIsLeftKeyDown = false;
 	}
 
 	public void touchJump ()

@@ -44,6 +44,7 @@ public class ctl_MessageWindow : MonoBehaviour
 		watchADWindow.SetActive (false);
 		gotGoldWindow.SetActive (false);
 		guideWindow.SetActive (false);
+		failWindow.SetActive (false);
 
 		// Hides this popup root too and gives the start button back. Note that every display
 		// method also plays the button sound through this call.

@@ -10,13 +10,22 @@ public class obj_EdgeLeftRight : MonoBehaviour {
 
     /// <summary>
     /// Local positions are copied, so the player lands on the other portal only when both portals
-    /// share a parent.
+    /// share a parent. The other portal stays off until the player leaves it.
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.CompareTag("Player"))
+        if (other.gameObject.CompareTag("Player") && isTeleportEnable)
         {            
+            anotherPortal.GetComponent<obj_EdgeLeftRight>().disableTeleportTemporarily();
             other.transform.localPosition = anotherPortal.localPosition;
+        }
+    }
+
+    void OnTriggerExit(Collider other)
+    {
+        if (other.gameObject.CompareTag("Player"))
+        {
+            isTeleportEnable = true;
         }
     }
 

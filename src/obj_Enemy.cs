@@ -38,7 +38,7 @@ public class obj_Enemy : MonoBehaviour {
             eController.myMovePosSub.from = new Vector3(100, 0, 0);
             eController.myMovePosSub.to = new Vector3(-100, 0, 0);
             eController.myMovePosSub.duration = 4;
-            subController.mySprite.transform.localPosition = myMovePosSub.from;
+            subController.mySprite.transform.localPosition = eController.myMovePosSub.from;
             eController.myMovePosSub.enabled = true;
         }
 
@@ -49,7 +49,7 @@ public class obj_Enemy : MonoBehaviour {
             eController.myMovePosSub.from = new Vector3(800, 0, 0);
             eController.myMovePosSub.to = new Vector3(-800, 0, 0);
             eController.myMovePosSub.duration = 4;
-            subController.mySprite.transform.localPosition = myMovePosSub.from;
+            subController.mySprite.transform.localPosition = eController.myMovePosSub.from;
             eController.myMovePosSub.enabled = true;
         }
 

@@ -131,7 +131,7 @@ public class GameTests
 		Assert.True (p.x > 0 && p.y > -300);
 		Assert.False (game.firstGuide.activeSelf);
 		Assert.Equal (1, GlobatData.GetDBInt ("dfg"));
-		Run ("key LeftArrow");
+		Run ("key LeftArrow", "frames 1");
 		Assert.True (game.playerObjectRigidbody.velocity.x < 0);
 	}
 
@@ -198,8 +198,9 @@ public class GameTests
 	{
 		Play (PID.POID_FISH);
 		for (int i = 0; i < 10 && GlobatData.GetDBInt ("dcg") == 0; i++) {
+			// Still above the portals, which would move the player away from the coins.
 			obj_EnemySubObj bug = Spawn (EID.EOID_BUG);
-			Run ("frames 60");
+			Run ("frames 30");
 			PlacePlayerOn (bug);
 			Run ("frames 30");
 		}
@@ -297,7 +298,11 @@ public class GameTests
 		Run ("click play");
 		PlacePlayer (-335, 350);
 		Run ("press right", "frames 3", "release right");
-		Assert.InRange (game.playerSprite.localPosition.x, 240, 280);
+		float x = game.playerSprite.localPosition.x;
+		Assert.InRange (x, 240, 280);
+		// It lands inside the other portal, which does not send it back.
+		Run ("frames 3");
+		Assert.True (game.playerSprite.localPosition.x > x);
 	}
 
 	// ---- the rules the jobs rest on ----

@@ -103,7 +103,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>Moves the rigidbodies, then sends OnTriggerEnter to both colliders of each pair
-		/// that starts to overlap. Moves made by those calls are taken as they stand.</summary>
+		/// that starts to overlap, and OnTriggerExit to those of each pair that stops. Moves made by
+		/// those calls are seen at the next step.</summary>
 		internal static void Step ()
 		{
 			foreach (Rigidbody r in Engine.Live<Rigidbody> ().Where (r => !r.isKinematic)) {
@@ -111,11 +112,17 @@ namespace UnityEngine
 					r.velocity += gravity * Time.fixedDeltaTime;
 				r.transform.localPosition += r.velocity * Time.fixedDeltaTime;
 			}
-			foreach (var (a, b) in Overlaps ().Where (p => !touching.Contains (p)).ToList ()) {
-				Enter (a, b);
-				Enter (b, a);
-			}
+			HashSet<(BoxCollider, BoxCollider)> before = touching;
 			touching = Overlaps ();
+			foreach (var (a, b) in touching.Where (p => !before.Contains (p)).ToList ()) {
+				Send (a, b, "OnTriggerEnter");
+				Send (b, a, "OnTriggerEnter");
+			}
+			List<BoxCollider> enabled = Enabled ();
+			foreach (var (a, b) in before.Where (p => !touching.Contains (p) && enabled.Contains (p.Item1) && enabled.Contains (p.Item2)).ToList ()) {
+				Send (a, b, "OnTriggerExit");
+				Send (b, a, "OnTriggerExit");
+			}
 		}
 
 		static List<BoxCollider> Enabled ()
@@ -134,11 +141,11 @@ namespace UnityEngine
 			return pairs;
 		}
 
-		static void Enter (Collider self, Collider other)
+		static void Send (Collider self, Collider other, string message)
 		{
 			foreach (MonoBehaviour b in self.gameObject.components.OfType<MonoBehaviour> ().ToList ())
 				if (b.enabled && self.gameObject.activeInHierarchy)
-					Engine.Call (b, "OnTriggerEnter", other);
+					Engine.Call (b, message, other);
 		}
 	}
 }
