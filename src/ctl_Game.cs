@@ -28,14 +28,14 @@ public class ctl_Game : MonoBehaviour
 
 	private bool fIsJumpStart = false;
 
-	private float ENEMY_SPWAN_INTERVAL = 1.0f;
+	private float ENEMY_SPAWN_INTERVAL = 1.0f;
 	/// <summary>
-	/// Time since the last spawn. It is compared with ENEMY_SPWAN_INTERVAL, which starts at 1 s and
+	/// Time since the last spawn. It is compared with ENEMY_SPAWN_INTERVAL, which starts at 1 s and
 	/// is re-rolled after each spawn.
 	/// </summary>
 	private float CURRENT_ENEMY_COUNTDOWN = 0.0f;
 
-	private float LANE_BULLET_INTERVAL = 1.0f;
+	private float PLANE_BULLET_INTERVAL = 1.0f;
 	private float PLANE_BULLET_COUNTDOWN = 0.0f;
 
 	Vector3 rightVector = new Vector3(1f, 1f, 1f);
@@ -168,8 +168,8 @@ public class ctl_Game : MonoBehaviour
 			// 10, 20 and 30 kills, each extra spawn happens when its roll is above 50. Past 50 and
 			// past 100 kills, an extra spawn always happens. At 101 kills, one tick spawns 3
 			// enemies for sure plus up to 3 more.
-			if (CURRENT_ENEMY_COUNTDOWN > ENEMY_SPWAN_INTERVAL) {
-				ENEMY_SPWAN_INTERVAL = GlobatData.rndValue (1, 3);
+			if (CURRENT_ENEMY_COUNTDOWN > ENEMY_SPAWN_INTERVAL) {
+				ENEMY_SPAWN_INTERVAL = GlobatData.rndValue (1, 3);
 				CURRENT_ENEMY_COUNTDOWN = 0f;
 				spawnEnemy ();
 
@@ -202,7 +202,7 @@ public class ctl_Game : MonoBehaviour
 
 			if(gPlayer.pID == PlayerObject.PlayerObjID.POID_PLANE) {
 				PLANE_BULLET_COUNTDOWN += Time.deltaTime;
-				if (PLANE_BULLET_COUNTDOWN > LANE_BULLET_INTERVAL) {
+				if (PLANE_BULLET_COUNTDOWN > PLANE_BULLET_INTERVAL) {
 					PLANE_BULLET_COUNTDOWN = 0f;
 					putDoubleBullet ();
 				}
