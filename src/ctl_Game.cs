@@ -616,7 +616,7 @@ public class ctl_Game : MonoBehaviour
 		if (GV.gGCIsInit) {
 			GooglePlayGames.PlayGamesPlatform.Instance.ReportScore (
 				GlobatData.GetDBInt ("dhs"), 
-				"LEADERBOARD_ID_PLACEHOLDER", (bool success) => {
+				GPGSIds.leaderboard_high_score, (bool success) => {
 				Debug.Log ("[GC] ReportScore : " + success);
 			});
 		}
