@@ -174,20 +174,17 @@ public class ctl_Game : MonoBehaviour
 				spawnEnemy ();
 
 				if (killNumber > 10) {
-					int randomProvider = GlobatData.rndValue (1, 100); 
-					if (randomProvider > 50) {
+					if (GlobatData.rndValue (1, 100) > 50) {
 						spawnEnemy ();
 					}
 				}
 				if (killNumber > 20) {
-					int randomProvider = GlobatData.rndValue (1, 100); 
-					if (randomProvider > 50) {
+					if (GlobatData.rndValue (1, 100) > 50) {
 						spawnEnemy ();
 					}
 				}
 				if (killNumber > 30) {
-					int randomProvider = GlobatData.rndValue (1, 100); 
-					if (randomProvider > 50) {
+					if (GlobatData.rndValue (1, 100) > 50) {
 						spawnEnemy ();
 					}
 				}
@@ -398,9 +395,7 @@ public class ctl_Game : MonoBehaviour
 		if (level > (TYPE_AVAILABLE.Length - 1)) {
 			level = (TYPE_AVAILABLE.Length - 1);
 		}
-		EnemyObject.EnemyObjID provider = TYPE_AVAILABLE [GlobatData.rndValue (0, level)];
-
-		enemyPrefab.SpawnMe (gRoot, provider);
+		enemyPrefab.SpawnMe (gRoot, TYPE_AVAILABLE [GlobatData.rndValue (0, level)]);
 	}
 
 	public void addToObjList (GameObject o)
