@@ -19,7 +19,7 @@ public class playerSelectMenuSlot : MonoBehaviour {
         myID = pID;
         // IDs ordered at or after POID_LOCK hide the slot, so enum order decides which characters
         // are listed.
-        if ((int)myID>= (int)PlayerObject.PlayerObjID.POID_LOCK)
+        if (myID >= PlayerObject.PlayerObjID.POID_LOCK)
         {
             myContainer.SetActive(false);
         }
