@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GooglePlayGames.BasicApi.Events;
 
 namespace GooglePlayGames.BasicApi.Events
 {
