@@ -63,7 +63,7 @@ public class GameTests
 
 	int Count (string prefabName) => game.enemyObjectList.Count (o => o != null && o.name == prefabName);
 
-	// ---- one test a job ----
+	// ---- what a player does ----
 	// Enemies are met within 50 frames of the start, before the run spawns its own.
 
 	[Fact]
@@ -305,7 +305,7 @@ public class GameTests
 		Assert.True (game.playerSprite.localPosition.x > x);
 	}
 
-	// ---- the rules the jobs rest on ----
+	// ---- the rules those rest on ----
 
 	[Fact]
 	public void StoredData_RandomRangeDefaultsAndFreshProfiles ()
