@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's math and physics (not Unity itself): Vector3, Rigidbody, box
-// colliders with trigger enters, raycasts from the camera. Positions are the scene's own units.
+// colliders with trigger enters and exits, raycasts from the camera. Positions are the scene's
+// own units.
 using System.Collections.Generic;
 using System.Linq;
 
